@@ -22,11 +22,11 @@ namespace KillPid
                     p.Kill();
                     // Waiting means that on success every listed process has already exited.
                     p.WaitForExit();
-                } catch (Win32Exception) {
+                } catch (System.ComponentModel.Win32Exception) {
                     return 1002;
-                } catch (NotSupportedException) {
+                } catch (System.NotSupportedException) {
                     return 1003;
-                } catch (InvalidOperationException) {
+                } catch (System.InvalidOperationException) {
                     return 1004;
                 } catch (Exception) {
                     return 1005;

@@ -23,6 +23,19 @@ namespace KillPid.Tests
         }
 
         [Fact]
+        public void RefusedKillReturns1002AndLeavesLaterIdsRunning()
+        {
+            // A new user namespace may not signal uid 65534's sleep, but may signal root's.
+            Process a = Process.Start("setpriv", "--reuid=65534 sleep 60"), b = Process.Start("sleep", "60");
+            int code = Run("unshare", $"-U dotnet KillPid.dll {a.Id} {b.Id}");
+            bool running = !a.HasExited && !b.HasExited;
+            a.Kill();
+            b.Kill();
+            Assert.Equal(1002 & 255, code);
+            Assert.True(running);
+        }
+
+        [Fact]
         public void NoArgumentReturns1001()
         {
             Assert.Equal(1001 & 255, Run("dotnet", "KillPid.dll"));
