@@ -17,7 +17,7 @@ namespace KillPid
             foreach (string arg in args) {
                 // Parsing and lookup sit outside the try, so a non-numeric argument or an unknown
                 // ID is not mapped to any exit code here.
-                Process p = Process.GetProcessById(Int32.Parse(arg));
+                using Process p = Process.GetProcessById(Int32.Parse(arg));
                 try {
                     p.Kill();
                     // Waiting means that on success every listed process has already exited.
