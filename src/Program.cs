@@ -33,7 +33,7 @@ namespace KillPid
                 }
             }
             return 2000;
-            }
+        }
 
         [Serializable, System.Runtime.InteropServices.ComVisible(true)]
         public class Win32Exception : System.Runtime.InteropServices.ExternalException
